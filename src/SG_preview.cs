@@ -6,6 +6,15 @@ using UnityEngine;
 [Serializable]
 public partial class SG_preview : MonoBehaviour
 {
+	public GameObject target;
+	public AnimationClip[] pumplist;
+	public int pumpnumber;
+	public bool drawed;
+	public bool playerview;
+	public bool zoomIn;
+	public bool zoomStart;
+	public bool unZoom;
+
 	public SG_preview()
 	{
 		drawed = true;
