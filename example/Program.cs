@@ -23,13 +23,13 @@ public class Program
 		return preview;
 	}
 
-	// One OnGUI call with the label clicked, then two seconds of frames at 50 a second.
-	public static void Click(SG_preview preview, string label)
+	// One OnGUI call with the label clicked, then frames at 50 a second, two seconds by default.
+	public static void Click(SG_preview preview, string label, int frames = 100)
 	{
 		GUI.clicked = label;
 		preview.OnGUI();
 		GUI.clicked = null;
-		for ( int frame = 0; frame < 100; frame++ )
+		for ( int frame = 0; frame < frames; frame++ )
 		{
 			MonoBehaviour.Step(0.02f);
 			preview.Update();

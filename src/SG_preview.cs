@@ -120,6 +120,7 @@ public partial class SG_preview : MonoBehaviour
 			zoomIn = false;
 			// The camera zoom starts half a second after the aimIn animation so the two line up.
 			yield return new WaitForSeconds(0.5f);
+			unZoom = false;
 			zoomStart = true;
 			GetComponent<Animation>().Play("camAimIn");
 		}
@@ -127,6 +128,7 @@ public partial class SG_preview : MonoBehaviour
 		{
 			target.GetComponent<Animation>().Play("aimOut");
 			zoomIn = true;
+			zoomStart = false;
 			unZoom = true;
 			GetComponent<Animation>().Play("camAimOut");
 		}
@@ -161,6 +163,7 @@ public partial class SG_preview : MonoBehaviour
 			target.GetComponent<Animation>().Play("aimIn");
 			zoomIn = false;
 			yield return new WaitForSeconds(0.5f);
+			unZoom = false;
 			zoomStart = true;
 			GetComponent<Animation>().Play("camAimIn");
 			// The shot waits 0.75 s after the zoom starts, which at one step per frame needs about

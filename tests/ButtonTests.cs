@@ -58,6 +58,10 @@ public class ButtonTests
 		Program.Click(preview, "Aim in & out");
 		Assert.Equal(50, FieldOfView());
 		Assert.Equal(new[] { "camAimIn", "camAimOut" }, Played(preview.gameObject));
+		// Aiming out while the zoom-in is still stepping.
+		Program.Click(preview, "Aim in & out", 30);
+		Program.Click(preview, "Aim in & out");
+		Assert.Equal(50, FieldOfView());
 	}
 
 	[Fact]
